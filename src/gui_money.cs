@@ -1,0 +1,24 @@
+using UnityEngine;
+
+public class Gui_Money : MonoBehaviour 
+{
+	//кол-во денег
+	void Update() 
+	{
+		// Turns red when cash covers at least one upgrade price; font 47 at 1920 px, 31 at 1280
+		// px.
+		if (aMAIN.money >= aMAIN.friction_price || aMAIN.money >= aMAIN.stability_price || aMAIN.money >= aMAIN.power_price)
+		{
+			string this_text = string.Format("Cash: {0} ", aMAIN.money);
+			guiText.text = this_text;
+			guiText.material.color = Color.red;
+			guiText.fontSize = (int) ( 47f * Screen.width / 1920.0f );
+		}
+		else
+		{
+			string this_text = string.Format("Cash: {0} ", aMAIN.money);
+			guiText.text = this_text;
+			guiText.fontSize = (int) ( 47f * Screen.width / 1920.0f );
+		}
+	}
+}

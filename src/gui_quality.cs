@@ -1,0 +1,23 @@
+using UnityEngine;
+
+public class Gui_Quality : MonoBehaviour 
+{
+	void Update() 
+	{
+		// Red while no record is saved (money_dtop zero or less); both branches show the same
+		// text.
+		if (aMAIN.money_dtop <= 0)
+		{
+			string this_text = string.Format("Quality");
+			guiText.text = this_text;
+			guiText.material.color = Color.red;
+			guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
+		}
+		else
+		{
+			string this_text = string.Format("Quality");
+			guiText.text = this_text;
+			guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
+		}
+	}
+}
