@@ -45,15 +45,18 @@ namespace UnityEngine
 		public void SendMessage(string methodName, object value = null)
 		{
 			foreach (var component in components.ToArray())
-				component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)
-					?.Invoke(component, value == null ? null : new[] { value });
+				Call(component, methodName, value == null ? null : new[] { value });
+		}
+		static void Call(Component component, string methodName, object[] args)
+		{
+			component.GetType().GetMethod(methodName, BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, args);
 		}
 		internal void StartOnce()
 		{
 			foreach (var component in components.Where(c => !c.started).ToArray())
 			{
 				component.started = true;
-				component.GetType().GetMethod("Start", BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic)?.Invoke(component, null);
+				Call(component, "Start", null);
 			}
 		}
 	}
@@ -124,10 +127,11 @@ namespace UnityEngine
 		public static void Quit() { quit = true; }
 	}
 
-	/// <summary>Ints and floats kept in a small file in the working folder, read and written at each call.</summary>
+	/// <summary>Ints and floats kept in a small file in the working folder: read at the first call, written at each set.</summary>
 	public static class PlayerPrefs
 	{
 		const string file = "PlayerPrefs.txt";
+		static readonly Dictionary<string, string> values = Read();
 		static Dictionary<string, string> Read()
 		{
 			return System.IO.File.Exists(file)
@@ -136,18 +140,21 @@ namespace UnityEngine
 		}
 		static void Write(string key, string value)
 		{
-			var values = Read();
 			values[key] = value;
 			System.IO.File.WriteAllLines(file, values.Select(p => p.Key + "=" + p.Value));
 		}
-		public static int GetInt(string key, int defaultValue = 0) { return Read().TryGetValue(key, out var v) ? int.Parse(v) : defaultValue; }
+		public static int GetInt(string key, int defaultValue = 0) { return values.TryGetValue(key, out var v) ? int.Parse(v) : defaultValue; }
 		public static float GetFloat(string key, float defaultValue = 0)
 		{
-			return Read().TryGetValue(key, out var v) ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
+			return values.TryGetValue(key, out var v) ? float.Parse(v, System.Globalization.CultureInfo.InvariantCulture) : defaultValue;
 		}
 		public static void SetInt(string key, int value) { Write(key, value.ToString()); }
 		public static void SetFloat(string key, float value) { Write(key, value.ToString(System.Globalization.CultureInfo.InvariantCulture)); }
-		public static void DeleteAll() { System.IO.File.Delete(file); }
+		public static void DeleteAll()
+		{
+			values.Clear();
+			System.IO.File.Delete(file);
+		}
 	}
 
 	/// <summary>The host's part of the engine: the scene's objects and the frame step.</summary>
