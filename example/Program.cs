@@ -45,9 +45,9 @@ public static class Scenes
 		Make("Dist_cam", typeof(Dist_cam));
 		Make("player", typeof(Collider)).tag = "Player";
 		foreach (var coin in new[] { typeof(Collisions_5), typeof(Collisions_10), typeof(Collisions_20), typeof(Collisions_50), typeof(Collisions_100), typeof(Collisions_500) })
-			Make(coin.Name, coin, typeof(Rigidbody));
-		Make("Collisions_alm", typeof(Collisions_alm), typeof(Rigidbody), typeof(Renderer));
-		Make("Collisions_mask", typeof(Collisions_mask));
+			Make(coin.Name, coin, typeof(Rigidbody), typeof(Collider));
+		Make("Collisions_alm", typeof(Collisions_alm), typeof(Rigidbody), typeof(Renderer), typeof(Collider));
+		Make("Collisions_mask", typeof(Collisions_mask), typeof(Collider));
 		Make("Forward", typeof(Forward));
 		Make("PartC", typeof(ParticleSystem), typeof(PartC));
 		Make("Music_L1", typeof(Music_L1));
@@ -126,10 +126,13 @@ public static class Program
 		foreach (var name in new[] { "Collisions_5", "Collisions_10", "Collisions_20", "Collisions_50", "Collisions_100", "Collisions_500", "Collisions_alm", "Collisions_mask" })
 		{
 			var thing = Find(name);
-			thing.SendMessage("OnTriggerEnter", player);
+			Engine.Touch(thing, player);
 			Console.WriteLine($"  Touched {name}: sound {Played(thing)}, pushed up {thing.GetComponent<Rigidbody>()?.force.y.ToString() ?? "no"}, cash {aMAIN.money}, gems {aMAIN.almm}");
 		}
 		var gem = Find("Collisions_alm");
+		Engine.Touch(Find("Collisions_5"), player);
+		Engine.Touch(gem, player);
+		Console.WriteLine($"  Touched Collisions_5 and Collisions_alm again: cash {aMAIN.money}, gems {aMAIN.almm}");
 		Engine.Step(1);
 		Console.WriteLine($"  After 1 s: coins left {Engine.objects.Count(g => g.name.StartsWith("Collisions_") && g.name != "Collisions_alm" && g.name != "Collisions_mask")}; gem kept {Engine.objects.Contains(gem)}, shown {gem.GetComponent<Renderer>().enabled}, explosion {gem.GetComponent<Collisions_alm>().explodes.activeSelf}");
 		foreach (var name in new[] { "Gui_Money", "Gui_Distance", "Gui_Distance_top", "Gui_Quality" })
@@ -154,7 +157,7 @@ public static class Program
 		{
 			Find(name).SendMessage("OnMouseDown");
 			Engine.Step();
-			Console.WriteLine($"  {name} pressed: sound {Played(Find(name))}, cash {aMAIN.money}; {Labels()}");
+			Console.WriteLine($"  {name} pressed: sound {Played(Find(name))}, {Gui("Gui_Money")}; {Labels()}");
 		}
 
 		// Finishing a level is not in these scripts: the host stands in for a finished level 1.

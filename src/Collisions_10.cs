@@ -12,6 +12,7 @@ public class Collisions_10 : MonoBehaviour
 			// Adds 10 cash; the coin is pushed up and destroyed one second later.
 			aMAIN.money += 10;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
+			collider.enabled = false;
 		}
 	}
 	IEnumerator Inst()

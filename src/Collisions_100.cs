@@ -12,6 +12,7 @@ public class Collisions_100 : MonoBehaviour
 			// Worth 100 cash; Inst removes the coin after a one-second flight upward.
 			aMAIN.money += 100;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
+			collider.enabled = false;
 		}
 	}
 	IEnumerator Inst()

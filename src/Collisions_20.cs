@@ -12,6 +12,7 @@ public class Collisions_20 : MonoBehaviour
 			// Adds 20 cash; the coin flies up and is destroyed after one second.
 			aMAIN.money += 20;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
+			collider.enabled = false;
 		}
 	}
 	IEnumerator Inst()

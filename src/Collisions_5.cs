@@ -12,6 +12,7 @@ public class Collisions_5 : MonoBehaviour
 			// Adds 5 cash; the coin is pushed up, then destroyed one second later.
 			aMAIN.money += 5;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
+			collider.enabled = false;
 		}
 	}
 	IEnumerator Inst()

@@ -12,6 +12,7 @@ public class Collisions_50 : MonoBehaviour
 			// Worth 50 cash; Inst destroys the coin after it flies up for one second.
 			aMAIN.money += 50;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
+			collider.enabled = false;
 		}
 	}
 	IEnumerator Inst()

@@ -12,6 +12,7 @@ public class Collisions_500 : MonoBehaviour
 			// Adds 500 cash; the coin is pushed up and removed one second later.
 			aMAIN.money += 500;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
+			collider.enabled = false;
 		}
 	}
 	IEnumerator Inst()

@@ -12,9 +12,11 @@ public class Collisions_alm : MonoBehaviour
 			explodes.SetActive (true);
 			audio.Play ();
 			StartCoroutine(Inst());
-			// Adds one gem to almm and hides the pickup rather than destroying it.
+			// Adds one gem to almm and hides the pickup rather than destroying it; its trigger goes off,
+			// so it counts once.
 			aMAIN.almm ++;
 			renderer.enabled = false;
+			collider.enabled = false;
 			rigidbody.AddForce(Vector3.up * aMAIN.coinforce);
 		}
 	}

@@ -5,8 +5,8 @@ public class Gui_Money : MonoBehaviour
 	//кол-во денег
 	void Update() 
 	{
-		// Turns red when cash covers at least one upgrade price; font 47 at 1920 px, 31 at 1280
-		// px.
+		// Red when cash covers at least one upgrade price, else white; font 47 at 1920 px, 31 at
+		// 1280 px.
 		if (aMAIN.money >= aMAIN.friction_price || aMAIN.money >= aMAIN.stability_price || aMAIN.money >= aMAIN.power_price)
 		{
 			string this_text = string.Format("Cash: {0} ", aMAIN.money);
@@ -18,6 +18,7 @@ public class Gui_Money : MonoBehaviour
 		{
 			string this_text = string.Format("Cash: {0} ", aMAIN.money);
 			guiText.text = this_text;
+			guiText.material.color = Color.white;
 			guiText.fontSize = (int) ( 47f * Screen.width / 1920.0f );
 		}
 	}

@@ -43,7 +43,8 @@ public class JobTests
 	{
 		Level();
 		var coin = GameObject.Find("Collisions_50");
-		coin.SendMessage("OnTriggerEnter", Player);
+		Engine.Touch(coin, Player);
+		Engine.Touch(coin, Player);
 		Assert.Equal(50, aMAIN.money);
 		Assert.Equal(1, Played(coin));
 		Assert.Equal(aMAIN.coinforce, coin.GetComponent<Rigidbody>().force.y);
@@ -58,8 +59,9 @@ public class JobTests
 	{
 		Level();
 		var gem = GameObject.Find("Collisions_alm");
-		gem.SendMessage("OnTriggerEnter", Player);
+		Engine.Touch(gem, Player);
 		Engine.Step(3);
+		Engine.Touch(gem, Player);
 		Assert.Equal(1, aMAIN.almm);
 		Assert.Equal(1, Played(gem));
 		Assert.True(gem.GetComponent<Collisions_alm>().explodes.activeSelf);
@@ -73,7 +75,7 @@ public class JobTests
 	{
 		Level();
 		aMAIN.money = 20;
-		GameObject.Find("Collisions_mask").SendMessage("OnTriggerEnter", Player);
+		Engine.Touch(GameObject.Find("Collisions_mask"), Player);
 		Assert.Equal(-30, aMAIN.money);
 		Assert.Equal(1, Played(GameObject.Find("Collisions_mask")));
 	}
@@ -84,7 +86,7 @@ public class JobTests
 		Level();
 		var ground = new GameObject("ground").AddComponent<Collider>();
 		foreach (var name in new[] { "Collisions_5", "Collisions_alm", "Collisions_mask" })
-			GameObject.Find(name).SendMessage("OnTriggerEnter", ground);
+			Engine.Touch(GameObject.Find(name), ground);
 		Engine.Step(3);
 		Assert.Equal(0, aMAIN.money);
 		Assert.Equal(0, aMAIN.almm);

@@ -70,6 +70,7 @@ namespace UnityEngine
 		public AudioSource audio { get { return GetComponent<AudioSource>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
+		public Collider collider { get { return GetComponent<Collider>(); } }
 		public GUIText guiText { get { return GetComponent<GUIText>(); } }
 	}
 
@@ -84,7 +85,7 @@ namespace UnityEngine
 	}
 
 	public class Transform : Component { public Vector3 position; }
-	public class Collider : Component { }
+	public class Collider : Component { public bool enabled = true; }
 	public class AudioSource : Component { public int played; public void Play() { played++; } }
 	public class Rigidbody : Component { public Vector3 force; public void AddForce(Vector3 f) { force = force + f; } }
 	public class Renderer : Component { public bool enabled = true; }
@@ -170,6 +171,13 @@ namespace UnityEngine
 			routines.Clear();
 			Application.loadedLevel = level;
 			Application.levelAsked = null;
+		}
+
+		/// <summary>The physics' part: the other collider enters the thing's trigger only while that is on.</summary>
+		public static void Touch(GameObject thing, Collider other)
+		{
+			if (thing.GetComponent<Collider>() is { enabled: true })
+				thing.SendMessage("OnTriggerEnter", other);
 		}
 
 		/// <summary>One frame: Start once, then Update, to active objects; then coroutines move on by seconds of scaled time.</summary>
