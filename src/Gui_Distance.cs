@@ -4,8 +4,7 @@ public class Gui_Distance : MonoBehaviour
 {
 	void Update()
 	{
-		string this_text = string.Format("Dist: {0} m", Dist_cam.cd);
-		guiText.text = this_text;
+		guiText.text = string.Format("Dist: {0} m", Dist_cam.cd);
 		// Font scales with screen width: 45 at 1920 px, 22 at 960 px (22.5 truncated).
 		guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
 	}

@@ -8,15 +8,13 @@ public class Gui_Distance_top : MonoBehaviour
 		// tinted red.
 		if (aMAIN.money_dtop <= Dist_cam.cd)
 		{
-			string this_text = string.Format("Record: {0} m", Dist_cam.cd);
-			guiText.text = this_text;
+			guiText.text = string.Format("Record: {0} m", Dist_cam.cd);
 			guiText.material.color = Color.red;
 			guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
 		}
 		else
 		{
-			string this_text = string.Format("Record: {0} m", aMAIN.money_dtop);
-			guiText.text = this_text;
+			guiText.text = string.Format("Record: {0} m", aMAIN.money_dtop);
 			guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
 		}
 	}

@@ -9,15 +9,13 @@ public class Gui_Money : MonoBehaviour
 		// 1280 px.
 		if (aMAIN.money >= aMAIN.friction_price || aMAIN.money >= aMAIN.stability_price || aMAIN.money >= aMAIN.power_price)
 		{
-			string this_text = string.Format("Cash: {0} ", aMAIN.money);
-			guiText.text = this_text;
+			guiText.text = string.Format("Cash: {0} ", aMAIN.money);
 			guiText.material.color = Color.red;
 			guiText.fontSize = (int) ( 47f * Screen.width / 1920.0f );
 		}
 		else
 		{
-			string this_text = string.Format("Cash: {0} ", aMAIN.money);
-			guiText.text = this_text;
+			guiText.text = string.Format("Cash: {0} ", aMAIN.money);
 			guiText.material.color = Color.white;
 			guiText.fontSize = (int) ( 47f * Screen.width / 1920.0f );
 		}

@@ -8,15 +8,13 @@ public class Gui_Quality : MonoBehaviour
 		// text.
 		if (aMAIN.money_dtop <= 0)
 		{
-			string this_text = string.Format("Quality");
-			guiText.text = this_text;
+			guiText.text = "Quality";
 			guiText.material.color = Color.red;
 			guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
 		}
 		else
 		{
-			string this_text = string.Format("Quality");
-			guiText.text = this_text;
+			guiText.text = "Quality";
 			guiText.fontSize = (int) ( 45f * Screen.width / 1920.0f );
 		}
 	}
