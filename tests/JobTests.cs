@@ -6,7 +6,7 @@ using Xunit;
 // The scripts share static state (aMAIN, Time, Screen, Application, PlayerPrefs and its file).
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
-/// <summary>One test a job of ../shared/JOBS.md, then the rules and branches they rest on, each
+/// <summary>One test for each job the scripts offer, then the rules and branches they rest on, each
 /// through the screens as the start builds them.</summary>
 public class JobTests
 {
